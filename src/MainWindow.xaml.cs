@@ -393,12 +393,12 @@ namespace Garredex
         }
         private void Button_Server2(object sender, RoutedEventArgs e)
         {
-            File.WriteAllText(@"C:\Garredex\server.txt", "2");
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server.txt"), "2");
             MessageBox.Show("You have chosen Server 2.");
         }
         private void Button_Server3(object sender, RoutedEventArgs e)
         {
-            File.WriteAllText(@"C:\Garredex\server.txt", "3");
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server.txt"), "3");
             MessageBox.Show("You have chosen Server 3.");
         }
 
