@@ -67,17 +67,24 @@ namespace Garredex
 
         public async void CheckLauncherVersionAsync()
         {
-            var apiService = new ServerOnlineAPI();
-
-            var response = await apiService.GetLauncherInfoAsync();
-
-            string remoteVersion = response.Version;
-
-            if (remoteVersion != "1.0.0")
+            try
             {
-                MessageBox.Show("У вас стара версія лаунчера, оновіть її.", "Автооновлення", MessageBoxButton.OK, MessageBoxImage.Information);
-                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://game-portal.example/launcher-setup.exe") { UseShellExecute = true });
-                Application.Current.Shutdown();
+                var apiService = new ServerOnlineAPI();
+
+                var response = await apiService.GetLauncherInfoAsync();
+
+                string remoteVersion = response.Version;
+
+                if (remoteVersion != "1.0.0")
+                {
+                    MessageBox.Show("У вас стара версія лаунчера, оновіть її.", "Автооновлення", MessageBoxButton.OK, MessageBoxImage.Information);
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://game-portal.example/launcher-setup.exe") { UseShellExecute = true });
+                    Application.Current.Shutdown();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error: " + ex.Message);
             }
         }
 
