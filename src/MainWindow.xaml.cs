@@ -142,7 +142,7 @@ namespace Garredex
 
             string inputfilepath = Path.Combine(downloadedFolder, "game.zip");
 
-            string downloadUrl = "http://cdn.game-portal.example/game-archive.zip";
+            string downloadUrl = "https://cdn.game-portal.example/game-archive.zip";
             try
             {
                 HttpWebRequest sizerequest = (HttpWebRequest)WebRequest.Create(downloadUrl);
