@@ -206,6 +206,10 @@ namespace Garredex
             {
                 MessageBox.Show("An error occurred while downloading the file: " + ex.Message);
             }
+            finally
+            {
+                download.IsEnabled = true;
+            }
         }
         private void UnzipFile(string archivePath, string destinationPath)
         {
