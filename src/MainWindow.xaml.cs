@@ -147,8 +147,7 @@ namespace Garredex
             {
                 HttpWebRequest sizerequest = (HttpWebRequest)WebRequest.Create(downloadUrl);
                 sizerequest.Method = "HEAD";
-                WebResponse response = await sizerequest.GetResponseAsync();
-                HttpWebResponse sizeResponse = (HttpWebResponse)response;
+                HttpWebResponse sizeResponse = (HttpWebResponse)await sizerequest.GetResponseAsync();
                 fileSizeInMB = Convert.ToDouble(sizeResponse.ContentLength) / (1024 * 1024);
                 sizeResponse.Close();
                 download.IsEnabled = false;
@@ -167,8 +166,7 @@ namespace Garredex
                         downloadRequest.Method = "GET";
                         downloadRequest.AddRange(bytesDownloaded, bytesDownloaded + chunkSize - 1);
 
-                        response = await downloadRequest.GetResponseAsync();
-                        using (HttpWebResponse downloadResponse = (HttpWebResponse)response)
+                        using (HttpWebResponse downloadResponse = (HttpWebResponse)await downloadRequest.GetResponseAsync())
                         using (Stream responseStream = downloadResponse.GetResponseStream())
                         {
                             while ((bytesRead = await responseStream.ReadAsync(buffer, 0, buffer.Length)) > 0)
